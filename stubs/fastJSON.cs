@@ -1,0 +1,5 @@
+// Stand-in for the fastJSON package, which is not served here: no member of it is called, so the
+// namespace alone, for the controllers' `using fastJSON;`.
+namespace fastJSON
+{
+}
