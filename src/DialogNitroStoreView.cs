@@ -29,9 +29,6 @@ public class DialogNitroStoreView : AbstractView
     public LabelButtonWidget btnBuyNitro3;
     public ImageButtonWidget btnClose;
 
-    /// <summary>
-    /// Nothing here clears this flag, so closing always waits for the fade.
-    /// </summary>
     private bool scaleAble = true;
 
 	
@@ -50,6 +47,12 @@ public class DialogNitroStoreView : AbstractView
         btnBuyNitro1.label.text = string.Format(i18n.GetString(496), shopInfos[0].PharseCurrency / 100.0f);
         btnBuyNitro2.label.text = string.Format(i18n.GetString(496), shopInfos[1].PharseCurrency / 100.0f);
         btnBuyNitro3.label.text = string.Format(i18n.GetString(496), shopInfos[2].PharseCurrency / 100.0f); 
+
+        // A slowed or stopped clock would stall the fade, so the dialog is removed at once.
+        if (Time.timeScale < 1.0f)
+        {
+            scaleAble = false;
+        }
 	}
 	
 	void  Start()

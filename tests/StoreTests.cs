@@ -157,10 +157,12 @@ public class StoreTests : IDisposable
         Assert.True(scene.levelView.activeSelf);
 
         Billing.SetPaidForTest(true);
+        Time.timeScale = 0;
         view = scene.Open<DialogNitroStoreView, DialogNitroStoreController>();
         view.InitDialog(scene.commonController);
         EngineHost.Play(1);
         Tap(view.btnBuyNitro3);
+        Assert.False(scene.dialog);
         Assert.Equal((40, 0, "get 40 nitro;"), (GameSettings.CountN2O, GameSettings.CountCoin, Toasts()));
     }
 
