@@ -11,19 +11,19 @@ using fastJSON;
 public class DialogCoinsStoreController : AbstractController
 {
 	
-	private DialogCoinsStoreView dialogCommonView;
+	private DialogCoinsStoreView storeView;
 	
 	
 	void  Awake()
 	{
-		dialogCommonView = GetComponent<DialogCoinsStoreView>();
+		storeView = GetComponent<DialogCoinsStoreView>();
 		// Delegates are set in Awake so they exist before the view's Start hands them to the
 		// buttons.
-		dialogCommonView.delBuyFree = new UIEventListener.VoidDelegate(BuyFree);
-		dialogCommonView.delBuyCoins1 = new UIEventListener.VoidDelegate(BuyCoins1);
-		dialogCommonView.delBuyCoins2 = new UIEventListener.VoidDelegate(BuyCoins2);
-		dialogCommonView.delBuyCoins3 = new UIEventListener.VoidDelegate(BuyCoins3);
-		dialogCommonView.delClose = new UIEventListener.VoidDelegate(Cancel);
+		storeView.delBuyFree = new UIEventListener.VoidDelegate(BuyFree);
+		storeView.delBuyCoins1 = new UIEventListener.VoidDelegate(BuyCoins1);
+		storeView.delBuyCoins2 = new UIEventListener.VoidDelegate(BuyCoins2);
+		storeView.delBuyCoins3 = new UIEventListener.VoidDelegate(BuyCoins3);
+		storeView.delClose = new UIEventListener.VoidDelegate(Cancel);
 		
 		// The level view stays disabled while the dialog is open, and every close path re-enables
 		// it.
@@ -40,7 +40,7 @@ public class DialogCoinsStoreController : AbstractController
         // Only the exact reply "true" grants a reward. Any other reply grants nothing.
         if (msg.Equals("true"))
         {
-            dialogCommonView.OnGetCoins();
+            storeView.OnGetCoins();
         }
     }
 
@@ -99,9 +99,9 @@ public class DialogCoinsStoreController : AbstractController
 	
 	void  Close()
 	{
-        if (dialogCommonView.ScaleAble)
+        if (storeView.ScaleAble)
         {
-            dialogCommonView.MoveOut();
+            storeView.MoveOut();
             // This delay matches the 0.2 s fade in MoveOut.
             Invoke("CloseInvoke", 0.2f);
         }
@@ -120,7 +120,7 @@ public class DialogCoinsStoreController : AbstractController
 	public override void  Back(GameObject button)
 	{
         // The back button goes through the same path as the close button.
-        dialogCommonView.delClose(button);
+        storeView.delClose(button);
 	}
 	
 	public void  SetDepth(int depth)
